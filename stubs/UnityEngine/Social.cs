@@ -1,0 +1,31 @@
+// Stand-in for Unity's Social API: it forwards to the active platform (Play Games once activated).
+using System;
+using UnityEngine.SocialPlatforms;
+
+namespace UnityEngine
+{
+    public static class Social
+    {
+        public static ISocialPlatform Active { get; set; }
+        public static ILocalUser localUser => Active.localUser;
+        public static void ReportScore(long score, string board, Action<bool> callback) => Active.ReportScore(score, board, callback);
+        public static void ShowAchievementsUI() => Active.ShowAchievementsUI();
+        public static void ShowLeaderboardUI() => Active.ShowLeaderboardUI();
+    }
+}
+
+namespace UnityEngine.SocialPlatforms
+{
+    public interface ISocialPlatform
+    {
+        ILocalUser localUser { get; }
+        void ReportScore(long score, string board, Action<bool> callback);
+        void ShowAchievementsUI();
+        void ShowLeaderboardUI();
+    }
+
+    public interface ILocalUser
+    {
+        void Authenticate(Action<bool> callback);
+    }
+}

@@ -1,0 +1,171 @@
+using UnityEngine;
+using Xunit;
+
+// Issue 4: the shop, buying, and placing cats from the info popup.
+public class ShopTests
+{
+    static ShopController Shop() => Play.Find<ShopController>();
+
+    [Fact]
+    public void EachTabShowsItsListOnceAndLightsItsSprite()
+    {
+        Play.ToGame();
+        Play.Run("press ShopPopOpen");
+        ShopController shop = Shop();
+        foreach (var (button, list, grid, tab, count) in new[] {
+            ("ToyButtonOn", shop.ToyObj, shop.m_grid_toy, shop.toyBtn, 6), ("FoodButtonOn", shop.FoodObj, shop.m_grid_food, shop.foodBtn, 13),
+            ("CatButtonOn", shop.CatObj, shop.m_grid_cat, shop.catBtn, 26), ("DesireButtonOn", shop.DesireObj, shop.m_grid_desire, shop.desireBtn, 31),
+            ("BrushButtonOn", shop.BrushObj, shop.m_grid_brush, shop.brushBtn, 6), ("CleanButtonOn", shop.CleanObj, shop.m_grid_clean, shop.cleanBtn, 9) })
+        {
+            Play.Run("press " + button, "press " + button);
+            Assert.True(list.activeSelf, button);
+            Assert.EndsWith("_01", tab.spriteName);
+            Assert.Equal(count, Play.Children(grid).Count);
+        }
+        Assert.False(shop.ToyObj.activeSelf);
+        Assert.Equal("shop_toy_00", shop.toyBtn.spriteName);
+    }
+
+    [Fact]
+    public void SelectingAnEntryHighlightsItDescribesItAndOpensTheBuyPopup()
+    {
+        Play.ToGame();
+        Play.Run("press ShopPopOpen", "press ToyButtonOn", "click 44");
+        ShopController shop = Shop();
+        Assert.True(Play.Find<ShopPopController>().BuyPop.activeSelf);
+        Assert.True(Play.Entry(shop.m_grid_toy, 44).brushCur.gameObject.activeSelf);
+        Assert.False(Play.Entry(shop.m_grid_toy, 43).brushCur.gameObject.activeSelf);
+        Assert.Equal("공 장난감", shop.s_Name.text);
+        Assert.Equal("돈 1,600", shop.s_Price.text);
+        Assert.Contains("3 분 동안", shop.s_Exp.text);
+        Play.Run("press CleanButtonOn");
+        Assert.False(Play.Find<ShopPopController>().BuyPop.activeSelf);
+        Play.Run("press DesireBuyOpen");
+        Assert.True(Play.Find<ShopPopController>().BuyPop.activeSelf);
+    }
+
+    [Fact]
+    public void BuyingWithMoneyNeedsEnoughAndOwnsCatsOnce()
+    {
+        Play.ToGame();
+        GM.money = 600;
+        Play.Run("press ShopPopOpen", "click 37", "press BuyYes");
+        Assert.Equal(1, ShopController.itemDB[37].AMOUNT);
+        Assert.Equal(100, GM.money);
+        Assert.Equal("구매 성공!", Shop().succesMsg.text);
+        Play.Run("wait 1");
+        Assert.False(Shop().SuccesPop.activeSelf);
+        Assert.Contains("MemStr1", System.IO.File.ReadAllText(Play.Prefs));
+
+        Play.Run("press BuyYes");
+        Assert.Equal("돈이 없어서 \n못산다냥...", Shop().succesMsg.text);
+        Assert.Equal(1, ShopController.itemDB[37].AMOUNT);
+        Assert.Equal(100, GM.money);
+
+        ShopController.itemDB[2].VALUE = 1;
+        Play.Run("wait 1", "press CatButtonOn", "click 2", "press BuyYes");
+        Assert.Equal("이미 보유중..", Shop().succesMsg.text);
+        Assert.Equal(100, GM.money);
+    }
+
+    [Fact]
+    public void BuyingWithCashSpendsIt()
+    {
+        Play.ToGame();
+        GM.cash = 4;
+        Play.Run("press ShopPopOpen", "press FoodButtonOn", "click 49", "press BuyYes", "wait 1");
+        Assert.Equal(1, ShopController.itemDB[49].AMOUNT);
+        Assert.Equal(1, GM.cash);
+        Play.Run("press BuyYes");
+        Assert.Equal("돈이 없어서 \n못산다냥...", Shop().succesMsg.text);
+        Assert.Equal(1, ShopController.itemDB[49].AMOUNT);
+    }
+
+    [Fact]
+    public void StarterCatIsFreeAndThenOwned()
+    {
+        Play.ToGame();
+        Play.Run("press ShopPopOpen", "press CatButtonOn", "click 1", "press BuyYes", "wait 1", "press ShopPopClose", "press InfoPopOpen");
+        Assert.Equal(1, ShopController.itemDB[1].VALUE);
+        Assert.False(Play.Entry(Shop().m_grid_info_cat, 1).notUseSpr_cat.activeSelf);
+    }
+
+    [Fact]
+    public void UsingACatPutsItInTheRoom()
+    {
+        Play.ToGame();
+        ShopController.itemDB[1].VALUE = 1;
+        Play.Run("press InfoPopOpen", "click 1");
+        InfoPopController info = Play.Find<InfoPopController>();
+        Assert.True(info.catPop.activeSelf);
+        Assert.Equal("뿜어내는 털: 10초에 1g", Shop().infoCat.text);
+        Assert.Equal("치즈", Shop().infoCatName.text);
+        Play.Run("press CatUseBtn", "wait 0.1");
+        CatObjMgr cat = Play.Cat();
+        Assert.Single(CatAi.catList);
+        Assert.Equal("cat_1_00", cat._cat_move_1.spriteName);
+        Assert.Equal("cat_1_08", cat._cat_touch_1.spriteName);
+        Assert.InRange(cat.hairTimer, 9.5f, 10f);
+        Assert.Equal("y", ShopController.itemDB[1].PHOTO);
+        Play.Run("press CatInfoClose");
+        Assert.False(info.catPop.activeSelf);
+    }
+
+    [Fact]
+    public void RoomInCatTakesTheSelectedCatOut()
+    {
+        Play.ToGame();
+        ShopController.itemDB[1].VALUE = 1;
+        ShopController.itemDB[2].VALUE = 1;
+        Play.Run("press InfoPopOpen", "click 2", "press CatUseBtn", "press CatInfoClose", "click 1", "press CatUseBtn", "wait 0.1");
+        Assert.Equal(2, CatAi.catList.Count);
+        Play.Run("press RoomInCat", "wait 0.1");
+        Assert.Single(CatAi.catList);
+        Assert.Equal("n", ShopController.itemDB[1].PHOTO);
+        Assert.Equal("cat_2_00", Play.Cat()._cat_move_1.spriteName);
+        Assert.Single(Play.Children(Play.Find<CatAi>().catObj.transform));
+    }
+}
+
+public class ShopRuleTests
+{
+    static ShopController Shop() => Play.Find<ShopController>();
+
+    [Fact]
+    public void CashPackIsPaidOnlyWhenTheStoreApproves()
+    {
+        Play.ToGame();
+        Play.Run("press ShopPopOpen", "press BrushButtonOn", "click 55");
+        Assert.Equal("₩1,100", Shop().s_Price.text);
+        Play.Run("press BuyYes");
+        Assert.Equal(0, GM.cash);
+        Assert.Contains("구매 실패: cash_55 PaymentDeclined", Play.Log.ToString());
+        UnityEngine.Purchasing.UnityPurchasing.ApproveNextPurchase();
+        Play.Run("click 56", "press BuyYes");
+        Assert.Equal(33, GM.cash);
+    }
+
+    [Fact]
+    public void OwnedDesireItemsGoIntoTheRoom()
+    {
+        Play.ToGame();
+        GM.money = 100000;
+        Play.Run("press ShopPopOpen", "press DesireButtonOn", "click 61", "press BuyYes", "wait 1", "click 72", "press BuyYes", "wait 1",
+            "click 82", "press BuyYes", "wait 1", "press ShopPopClose");
+        Assert.Equal(5, GM.carBuff);
+        Play.Run("press InfoPopOpen", "press DesireButtonOn", "click 61", "wait 0.1");
+        BGController bg = Play.Find<BGController>();
+        Assert.True(Play.Find<InfoPopController>().desirePop.activeSelf);
+        Assert.True(bg.catTower.activeSelf);
+        Assert.Equal(1, GM.catTowerBuff);
+        Play.Run("press CatTowerBtn", "press TowerPopClose", "click 72", "wait 0.1");
+        Assert.False(bg.catTower.activeSelf);
+        Assert.Equal(0, GM.catTowerBuff);
+        Assert.Equal(40, GM.houseBuff);
+        Play.Run("quit");
+        Play.ToGame(Play.Prefs);
+        Assert.Equal(40, GM.houseBuff);
+        Assert.Equal(5, GM.carBuff);
+        Assert.Equal("house_bg_72", Play.Find<BGController>().houseBg.spriteName);
+    }
+}

@@ -35,8 +35,7 @@ public class IAPManager : MonoBehaviour, IStoreListener
 
     void Buy(int id)
     {
-        if (storeController != null)
-            storeController.InitiatePurchase("cash_" + id);
+        storeController.InitiatePurchase("cash_" + id);
     }
 
     public void OnInitialized(IStoreController controller)

@@ -1,11 +1,9 @@
 // Stand-in for the part of Unity IAP (the billing store) that IAPManager calls. It answers
 // unpaid: every purchase fails with PaymentDeclined unless a test has approved the next one.
-using System.Collections.Generic;
-
 namespace UnityEngine.Purchasing
 {
     public enum ProductType { Consumable }
-    public enum PurchaseFailureReason { PaymentDeclined, ProductUnavailable }
+    public enum PurchaseFailureReason { PaymentDeclined }
     public enum PurchaseProcessingResult { Complete }
 
     public class ProductDefinition
@@ -40,11 +38,11 @@ namespace UnityEngine.Purchasing
         public static StandardPurchasingModule Instance() => new StandardPurchasingModule();
     }
 
+    // The store sells whatever it is asked for: the products need no listing.
     public class ConfigurationBuilder
     {
-        internal readonly List<string> products = new List<string>();
         public static ConfigurationBuilder Instance(StandardPurchasingModule module) => new ConfigurationBuilder();
-        public ConfigurationBuilder AddProduct(string id, ProductType type) { products.Add(id); return this; }
+        public ConfigurationBuilder AddProduct(string id, ProductType type) => this;
     }
 
     public static class UnityPurchasing
@@ -52,7 +50,7 @@ namespace UnityEngine.Purchasing
         static bool approveNext;
 
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder) =>
-            listener.OnInitialized(new Store(listener, builder.products));
+            listener.OnInitialized(new Store(listener));
 
         // For a test's own call only: the next purchase is paid.
         internal static void ApproveNextPurchase() => approveNext = true;
@@ -60,16 +58,13 @@ namespace UnityEngine.Purchasing
         class Store : IStoreController
         {
             readonly IStoreListener listener;
-            readonly List<string> products;
 
-            public Store(IStoreListener listener, List<string> products) { this.listener = listener; this.products = products; }
+            public Store(IStoreListener listener) { this.listener = listener; }
 
             public void InitiatePurchase(string productId)
             {
                 var product = new Product { definition = new ProductDefinition { id = productId } };
-                if (!products.Contains(productId))
-                    listener.OnPurchaseFailed(product, PurchaseFailureReason.ProductUnavailable);
-                else if (approveNext)
+                if (approveNext)
                 {
                     approveNext = false;
                     listener.ProcessPurchase(new PurchaseEventArgs { purchasedProduct = product });

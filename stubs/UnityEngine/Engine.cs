@@ -142,7 +142,6 @@ namespace UnityEngine
         {
             foreach (GameObject go in roots.ToArray())
                 if (!go.keep) DestroyNow(go);
-            invokes.RemoveAll(i => i.owner.Dead);
             building++;
             scenes[scene]();
             building--;

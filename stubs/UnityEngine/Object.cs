@@ -104,23 +104,22 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        internal Transform parentT;
         internal List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
         public Vector3 localScale = new Vector3(1, 1, 1);
         internal Vector3 eulerAngles;
 
-        public Transform parent => parentT;
-        internal Vector3 lossyScale => parentT == null ? localScale : parentT.lossyScale.Scaled(localScale);
-        public Vector3 position => parentT == null ? localPosition : parentT.position + parentT.lossyScale.Scaled(localPosition);
+        public Transform parent { get; private set; }
+        internal Vector3 lossyScale => parent == null ? localScale : parent.lossyScale.Scaled(localScale);
+        public Vector3 position => parent == null ? localPosition : parent.position + parent.lossyScale.Scaled(localPosition);
 
         public void Rotate(float x, float y, float z) => eulerAngles = eulerAngles + new Vector3(x, y, z);
 
         // Re-parents under p (null: a scene root), keeping local values, as SetParent(p, false).
         internal void SetParent(Transform p)
         {
-            if (parentT != null) parentT.children.Remove(this); else Engine.roots.Remove(go);
-            parentT = p;
+            if (parent != null) parent.children.Remove(this); else Engine.roots.Remove(go);
+            parent = p;
             if (p != null) p.children.Add(this); else Engine.roots.Add(go);
         }
     }

@@ -93,8 +93,7 @@ namespace UnityEngine
 
         public WWW(string url)
         {
-            string path = url.StartsWith("jar:file://") ? url.Substring(11).Replace("!/", "/") : url;
-            text = File.ReadAllText(path);
+            text = File.ReadAllText(url.Substring("jar:file://".Length).Replace("!/", "/"));
         }
     }
 

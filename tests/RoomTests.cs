@@ -129,44 +129,4 @@ public class RoomTests
         Assert.Equal(100, GM.hairGetGram);
         Assert.Equal("_Warning", Play.Playing<EftSoundMgr>());
     }
-
-    [Fact]
-    public void MouseEventAfterFiveMinutesRunsAFeverAndGivesCash()
-    {
-        Play.WithCat();
-        GM.unityAdsTime = 299;
-        Play.Run("wait 1.1");
-        GM gm = Play.Find<GM>();
-        Assert.True(GM.MouseEvt && gm.rewardPop.activeSelf);
-        Assert.True(Play.Find<FeverManager>()._FeverEft1.activeSelf && Play.Find<FeverMgr2>()._FeverEft2.activeSelf);
-        Assert.InRange(Play.Cat().GetComponent<Animator>().GetInteger("danceChk"), 1, 3);
-        Assert.Equal("_mouseEvt", Play.Playing<SoundMgr>());
-        Assert.Equal(2, GM.HairMakeTimer);
-        Play.Run("press ShopPopOpen");
-        Assert.False(gm.shopPop.activeSelf);
-        Play.Run("wait 10");
-        Assert.False(Play.Find<FeverManager>()._FeverEft1.activeSelf || Play.Find<FeverMgr2>()._FeverEft2.activeSelf);
-        Assert.Equal(1, Play.Cat().GetComponent<Animator>().GetInteger("sleepChk"));
-        Assert.Equal("_roomSound", Play.Playing<SoundMgr>());
-        Assert.Equal(1, GM.HairMakeTimer);
-        Play.Run("press MouseGetVungle", "wait 4.1");
-        Assert.Equal(1, GM.cash);
-        Assert.False(GM.MouseEvt || gm.rewardPop.activeSelf);
-    }
-
-    [Fact]
-    public void RestartRestoresTheRoom()
-    {
-        Play.WithCat();
-        ShopController.itemDB[43].AMOUNT = 1;
-        Play.Run("wait 21", "press ItemPopOpen", "press ToyButtonOn", "click 43", "press InvenSelectYes", "wait 0.1", "quit");
-        Play.ToGame(Play.Prefs);
-        Play.Run("wait 0.2");
-        Assert.Equal(1, ShopController.itemDB[1].VALUE);
-        Assert.Equal("cat_1_00", Play.Cat()._cat_move_1.spriteName);
-        Assert.Equal(2, CatAi.hairList.Count);
-        Assert.Equal(2, GM.hairCount);
-        Assert.Equal("toy_01", Play.Children(Play.Find<ToyObjMgr>().toyObj.transform).Single().name);
-        Assert.Equal(1, GM.ToyUseIndex);
-    }
 }

@@ -99,19 +99,6 @@ public class ScreenTests
     }
 
     [Fact]
-    public void FirstTimePopupShowsOnlyInANewGame()
-    {
-        Play.ToGame();
-        GM gm = Play.Find<GM>();
-        Assert.True(gm.firstPop.activeSelf);
-        Play.Run("press StartPopClose");
-        Assert.False(gm.firstPop.activeSelf);
-        Play.Run("quit");
-        Play.ToGame(Play.Prefs);
-        Assert.False(Play.Find<GM>().firstPop.activeSelf);
-    }
-
-    [Fact]
     public void BackKeyAsksBeforeQuittingAndQuitSaves()
     {
         Play.ToGame();

@@ -72,8 +72,8 @@ public class DesireTests
     public void ItemNotOwnedOpensNothing()
     {
         Play.ToGame();
-        Buy();
         Select(62);
+        Assert.True(Shop().i_desireObj.activeInHierarchy);
         Assert.False(Play.Find<InfoPopController>().desirePop.activeSelf);
         Assert.False(Play.Find<BGController>().catTower.activeSelf);
         Assert.Equal(0, GM.catTowerBuff);

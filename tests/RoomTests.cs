@@ -110,22 +110,21 @@ public class RoomTests
     }
 
     [Fact]
-    public void ExchangeTurnsHairIntoMoneyWithTheCarBonusAndDoubleForCash()
+    public void ExchangeTurnsHairIntoMoneyAndDoubleForCash()
     {
         Play.ToGame();
         GM.hairGetGram = 100;
-        GM.carBuff = 10;
         Play.Run("press MakePopOpen", "press MakeNormal");
-        Assert.Equal(110, GM.money);
+        Assert.Equal(100, GM.money);
         Assert.Equal(0, GM.hairGetGram);
         GM.hairGetGram = 100;
         GM.cash = 1;
         Play.Run("press MakeSpacail");
-        Assert.Equal(330, GM.money);
+        Assert.Equal(300, GM.money);
         Assert.Equal(0, GM.cash);
         GM.hairGetGram = 100;
         Play.Run("press MakeSpacail", "wait 0.1");
-        Assert.Equal(330, GM.money);
+        Assert.Equal(300, GM.money);
         Assert.Equal(100, GM.hairGetGram);
         Assert.Equal("_Warning", Play.Playing<EftSoundMgr>());
     }

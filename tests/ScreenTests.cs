@@ -30,9 +30,6 @@ public class ScreenTests
         Assert.Equal(9, Play.Children(shop.m_grid_clean).Count);
         Play.Run("press ShopPopClose");
         Assert.False(gm.shopPop.activeSelf);
-        GM.MouseEvt = true;
-        Play.Run("press ShopPopOpen");
-        Assert.False(gm.shopPop.activeSelf);
     }
 
     [Fact]

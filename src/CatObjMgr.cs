@@ -553,9 +553,10 @@ public class CatObjMgr : MonoBehaviour {
 		GetComponent<Animator>().SetInteger("toyChk", 0);
 		GetComponent<Animator>().SetInteger("cleanChk", 0);
 
-		// Invoke runs EatAniEnd 5 seconds later. It clears the flag and catAniChk so walking can
-		// resume.
-		Invoke("EatAniEnd", 5);
+		// This runs every frame while the flag holds, so EatAniEnd is queued only once, 5 seconds
+		// later. It clears the flag and catAniChk so walking can resume.
+		if(!IsInvoking("EatAniEnd"))
+			Invoke("EatAniEnd", 5);
 
 
 	}
@@ -587,7 +588,8 @@ public class CatObjMgr : MonoBehaviour {
 		GetComponent<Animator>().SetInteger("toyChk", 1);
 		GetComponent<Animator>().SetInteger("cleanChk", 0);
 		
-		Invoke("ToyAniEnd", 5);
+		if(!IsInvoking("ToyAniEnd"))
+			Invoke("ToyAniEnd", 5);
 		
 		
 	}
@@ -619,7 +621,8 @@ public class CatObjMgr : MonoBehaviour {
 		GetComponent<Animator>().SetInteger("toyChk", 0);
 		GetComponent<Animator>().SetInteger("cleanChk", 1);
 		
-		Invoke("CleanAniEnd", 5);
+		if(!IsInvoking("CleanAniEnd"))
+			Invoke("CleanAniEnd", 5);
 		
 		
 	}

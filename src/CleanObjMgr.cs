@@ -24,6 +24,7 @@ public class CleanObjMgr : MonoBehaviour
         cleanUseChk = false;
         roomInClean = false;
         cleanDelete = false;
+        cleanObjList.Clear();
 	}
 	
 	// Update is called once per frame

@@ -35,7 +35,8 @@ public class DBMgr : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        // Save and load run only on the frame their flags are set, then the flags are cleared.
+        // Save and load run only on the frame their flags are set; the load flag is cleared
+        // first, so a load that fails is not tried again every frame.
         if (saveData == true)
         {
             SaveDataItemDB();
@@ -43,8 +44,8 @@ public class DBMgr : MonoBehaviour
         }
         if (loadData == true)
         {
-            LoadData();
             loadData = false;
+            LoadData();
         }
 	}
 
@@ -113,7 +114,7 @@ public class DBMgr : MonoBehaviour
     /// <summary>
     /// 저장 데이터 역직렬화 시 허용된 어셈블리의 데이터 타입만 받아들인다.
     /// </summary>
-    sealed class SaveDataBinder : SerializationBinder
+    internal sealed class SaveDataBinder : SerializationBinder
     {
         public override Type BindToType(string assemblyName, string typeName)
         {

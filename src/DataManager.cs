@@ -24,6 +24,7 @@ public class DataManager : MonoBehaviour
             byte[] bytes = Convert.FromBase64String(str);
             MemoryStream ms = new MemoryStream(bytes);
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new DBMgr.SaveDataBinder();
             SaveInfo data = (SaveInfo)bf.Deserialize(ms);
 
             GM.money = data.save_Money;
@@ -79,6 +80,7 @@ public class DataManager : MonoBehaviour
             byte[] bytes = Convert.FromBase64String(str);
             MemoryStream ms = new MemoryStream(bytes);
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new DBMgr.SaveDataBinder();
             SaveInfo2 data = (SaveInfo2)bf.Deserialize(ms);
 
             GM.carBuff = data.save_carbuff;
@@ -92,6 +94,7 @@ public class DataManager : MonoBehaviour
             byte[] bytes = Convert.FromBase64String(str);
             MemoryStream ms = new MemoryStream(bytes);
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new DBMgr.SaveDataBinder();
             SaveInfo3 data = (SaveInfo3)bf.Deserialize(ms);
 
             GM.resetReward = data.save_ResetReward;
@@ -113,8 +116,8 @@ public class DataManager : MonoBehaviour
         }
         if (loadData)//불러오기
         {
-            LoadData();
             loadData = false;
+            LoadData();
         }
 
     }
@@ -267,6 +270,7 @@ public class DataManager : MonoBehaviour
             byte[] bytes = Convert.FromBase64String(str);
             MemoryStream ms = new MemoryStream(bytes);
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new DBMgr.SaveDataBinder();
             SaveInfo data = (SaveInfo)bf.Deserialize(ms);
 
             GM.money = data.save_Money;
@@ -317,6 +321,7 @@ public class DataManager : MonoBehaviour
             byte[] bytes = Convert.FromBase64String(str);
             MemoryStream ms = new MemoryStream(bytes);
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new DBMgr.SaveDataBinder();
             SaveInfo2 data = (SaveInfo2)bf.Deserialize(ms);
 
             GM.carBuff = data.save_carbuff;
@@ -330,6 +335,7 @@ public class DataManager : MonoBehaviour
             byte[] bytes = Convert.FromBase64String(str);
             MemoryStream ms = new MemoryStream(bytes);
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new DBMgr.SaveDataBinder();
             SaveInfo3 data = (SaveInfo3)bf.Deserialize(ms);
 
             GM.resetReward = data.save_ResetReward;

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Xml;
 using System.IO;
+using System.Globalization;
 
 /// <summary>
 /// Loads the item catalogue once at startup, reading from the APK assets, so the path only works on
@@ -87,15 +88,14 @@ public class ItemParse : MonoBehaviour
                     InfoData.ICON       = c.Attributes.GetNamedItem("icon").Value;
                     InfoData.BUY_COST   = long.Parse(c.Attributes.GetNamedItem("buycost").Value);
                     InfoData.COST_TYPE  = int.Parse(c.Attributes.GetNamedItem("costtype").Value);
-                    // float.Parse uses the device culture, so "1.5" can fail or misread where the
-                    // decimal separator is a comma.
-                    InfoData.SELL_COST  = float.Parse(c.Attributes.GetNamedItem("sellcost").Value);
+                    // The file writes decimals with a dot, so they are read the same on every device.
+                    InfoData.SELL_COST  = float.Parse(c.Attributes.GetNamedItem("sellcost").Value, CultureInfo.InvariantCulture);
                     InfoData.TYPE       = int.Parse(c.Attributes.GetNamedItem("type").Value);
                     InfoData.LIKE_TOY   = int.Parse(c.Attributes.GetNamedItem("like_toy").Value);
                     InfoData.LIKE_FOOD  = int.Parse(c.Attributes.GetNamedItem("like_food").Value);
-                    InfoData.HAIR_GRAM  = float.Parse(c.Attributes.GetNamedItem("hair_gram").Value);
-                    InfoData.VALUE      = float.Parse(c.Attributes.GetNamedItem("value").Value);
-                    InfoData.AMOUNT     = float.Parse(c.Attributes.GetNamedItem("amount").Value);
+                    InfoData.HAIR_GRAM  = float.Parse(c.Attributes.GetNamedItem("hair_gram").Value, CultureInfo.InvariantCulture);
+                    InfoData.VALUE      = float.Parse(c.Attributes.GetNamedItem("value").Value, CultureInfo.InvariantCulture);
+                    InfoData.AMOUNT     = float.Parse(c.Attributes.GetNamedItem("amount").Value, CultureInfo.InvariantCulture);
                     InfoData.HAIR       = c.Attributes.GetNamedItem("hair").Value;
                     InfoData.PHOTO      = c.Attributes.GetNamedItem("photo").Value;
                     InfoData.Dialog     = c.Attributes.GetNamedItem("dig").Value;

@@ -63,10 +63,10 @@ public static bool popChk;
                     if (m_Item.VALUE == 1)
                         m_buyCost.text = "이미 보유중";
                     else
-                        m_buyCost.text = "돈 " + string.Format("{0:0,0}", m_Item.BUY_COST);
+                        m_buyCost.text = "돈 " + string.Format("{0:#,0}", m_Item.BUY_COST);
                 }
                 else
-                    m_buyCost.text = "돈 " + string.Format("{0:0,0}", m_Item.BUY_COST);
+                    m_buyCost.text = "돈 " + string.Format("{0:#,0}", m_Item.BUY_COST);
 
             }
             else if (m_Item.COST_TYPE == 5)

@@ -579,7 +579,7 @@ public class ShopController : MonoBehaviour
                     }
                     else
                     {
-                        s_Price.text = "돈 " + string.Format("{0:0,0}", m_cCurScript.m_Item.BUY_COST);
+                        s_Price.text = "돈 " + string.Format("{0:#,0}", m_cCurScript.m_Item.BUY_COST);
                     }
                 }
                 else if(m_cCurScript.m_Item.COST_TYPE == 6)
@@ -886,7 +886,7 @@ public class ShopController : MonoBehaviour
 
             if (m_cCurScript.m_Item.COST_TYPE == 0)
             {
-                s_Price.text = "金" + string.Format("{0:0,0}", m_cCurScript.m_Item.BUY_COST);
+                s_Price.text = "金" + string.Format("{0:#,0}", m_cCurScript.m_Item.BUY_COST);
             }
             else if (m_cCurScript.m_Item.COST_TYPE == 6)
             {
@@ -906,7 +906,7 @@ public class ShopController : MonoBehaviour
 
             if (m_cCurScript.m_Item.COST_TYPE == 0)
             {
-                s_Price.text = "돈 " + string.Format("{0:0,0}", m_cCurScript.m_Item.BUY_COST);
+                s_Price.text = "돈 " + string.Format("{0:#,0}", m_cCurScript.m_Item.BUY_COST);
             }
             else if(m_cCurScript.m_Item.COST_TYPE == 6)
             {
@@ -935,7 +935,7 @@ public class ShopController : MonoBehaviour
 
             if (m_cCurScript.m_Item.COST_TYPE == 0)
             {
-                s_Price.text = "돈 " + string.Format("{0:0,0}", m_cCurScript.m_Item.BUY_COST);
+                s_Price.text = "돈 " + string.Format("{0:#,0}", m_cCurScript.m_Item.BUY_COST);
             }
             else if (m_cCurScript.m_Item.COST_TYPE == 6)
             {

@@ -33,6 +33,7 @@ public class ToyObjMgr : MonoBehaviour {
         toyUseChk = false;
         roomInToy = false;
         toyDelete = false;
+        toyObjList.Clear();
     }
 	
 	// Update is called once per frame

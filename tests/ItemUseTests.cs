@@ -80,6 +80,19 @@ public class ItemUseTests
         Assert.Equal(0, GM.CleanUseIndex);
     }
 
+    // A second use just after the first one's animation has ended plays the animation again.
+    [Theory]
+    [InlineData(34, "FoodButtonOn", "eatChk")]
+    [InlineData(43, "ToyButtonOn", "toyChk")]
+    [InlineData(38, "CleanButtonOn", "cleanChk")]
+    public void ASecondUseAfterTheFirstAnimationPlaysItAgain(int id, string tab, string chk)
+    {
+        Owning(id, id);
+        Play.Run($"press {tab}", $"click {id}", "press InvenSelectYes", "wait 5.5",
+            "press ItemPopOpen", $"press {tab}", $"click {id}", "press InvenSelectYes", "wait 1");
+        Assert.Equal(1, Play.Cat().GetComponent<Animator>().GetInteger(chk));
+    }
+
     [Fact]
     public void FoodFeedsTheCatsAndAFavouriteShowsTheEvent()
     {

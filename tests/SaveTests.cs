@@ -41,15 +41,17 @@ public class SaveTests
         Assert.Equal(1, GM.ToyUseIndex);
     }
 
-    [Fact]
-    public void TableWithARefusedTypeIsNotLoaded()
+    [Theory]
+    [InlineData("MemStr1")]
+    [InlineData("MemStr3")]
+    public void SaveWithARefusedTypeIsNotLoaded(string key)
     {
         var ms = new MemoryStream();
 #pragma warning disable SYSLIB0011
         new BinaryFormatter().Serialize(ms, new Dictionary<int, object> { [1] = new Unknown() });
 #pragma warning restore SYSLIB0011
         string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
-        File.WriteAllText(prefs, "MemStr1\t" + Convert.ToBase64String(ms.ToArray()) + "\n");
+        File.WriteAllText(prefs, key + "\t" + Convert.ToBase64String(ms.ToArray()) + "\n");
         Play.ToGame(prefs);
         Assert.Contains("Type not allowed in save data", Play.Log.ToString());
         Assert.Equal(0, ShopController.itemDB[1].VALUE);

@@ -130,6 +130,8 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => Engine.invokes.Add((this, methodName, Time.time + time));
 
+        public bool IsInvoking(string methodName) => Engine.invokes.Exists(i => (object)i.owner == this && i.method == methodName);
+
         public void StartCoroutine(IEnumerator routine)
         {
             if (Engine.Step(this, routine)) Engine.coroutines.Add((this, routine));

@@ -5,8 +5,7 @@ using System.Reflection;
 using System.Text;
 using UnityEngine;
 
-// The host's commands: Program reads them from standard input, the tests call Run directly.
-// Time is the engine's: each frame is 1/30 s of game time.
+// The host's commands, from Program's standard input or the tests; a frame is 1/30 s.
 public static class Game
 {
     public static bool Ended { get; private set; }
@@ -119,8 +118,7 @@ public static class Game
         Frames(1);
     }
 
-    // The active objects as a tree, with label texts, sprite names, animator values, playing clips
-    // and where the touchable room objects (cats, hairs) stand.
+    // The active objects as a tree: labels, sprites, animator values, clips, where cats and hairs stand.
     static string Show()
     {
         var sb = new StringBuilder();

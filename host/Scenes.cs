@@ -2,9 +2,8 @@ using System;
 using System.Reflection;
 using UnityEngine;
 
-// Builds the three scenes from the game's scripts as Unity's scene files would: objects,
-// components, inspector wiring and prefabs (inactive templates). Each popup is one object that
-// GM switches, with what it shows under it.
+// Builds the scenes as Unity's scene files would: objects, components, inspector wiring and
+// prefabs (inactive templates). Each popup is one object with what it shows under it.
 public static class Scenes
 {
     public static void Register()
@@ -133,7 +132,6 @@ public static class Scenes
         shop.i_inven_cleanObj = List(itemPop, "CleanList", true, out shop.m_grid_info_Clean, out shop.m_InfoCleanScrollView);
         shop.i_inven_toyObj = List(itemPop, "ToyList", false, out shop.m_grid_info_Toy, out shop.m_InfoToyScrollView);
         shop.i_inven_foodObj = List(itemPop, "FoodList", false, out shop.m_grid_info_Food, out shop.m_InfoFoodScrollView);
-        shop.i_inven_brushObj = Obj("CashList", itemPop, false);
         GameObject itemInfo = itemPopCtl._itemInfoPop = Obj("ItemInfoPop", itemPop, false);
         shop.infoInven = Label(itemInfo, "Text");
         itemPopCtl._itemExam_Normal = Obj("Normal", itemInfo);
@@ -146,12 +144,6 @@ public static class Scenes
         gm.shopPop = shopPop;
         gm.infoPop = infoPop;
         gm.itemPop = itemPop;
-        gm.makePop = Obj("MakePop", ui, false);
-        gm.helpPop = Obj("HelpPop", ui, false);
-        gm.optionPop = Obj("OptionPop", ui, false);
-        gm.quitPop = Obj("QuitPop", ui, false);
-        gm.firstPop = Obj("FirstPop", ui, false);
-        gm.fullPop = Obj("FullPop", ui, false);
         gm.rewardPop = reward._rewardPop = Obj("RewardPop", ui, false);
         reward._boxEft = Obj("RewardBox", ui, false);
         reward.icon = Sprite(reward._boxEft, "Icon");
@@ -160,6 +152,7 @@ public static class Scenes
         gm.catAi = catAi;
         catAi.shopPop = shopPop;
         gm.feverManager = fever;
+        Fill(gm);
 
         events._eventPopBg = Obj("EventPop", ui, false);
         events.Bg2_Left = Sprite(events._eventPopBg, "PawLeft");
@@ -247,8 +240,7 @@ public static class Scenes
         return s;
     }
 
-    // Missing art is a blank placeholder: each null inspector field gets a blank object named
-    // after it (a GameObject starts hidden), or a clip of that name.
+    // Missing art is a blank placeholder: a null field gets a hidden object or clip of its name.
     static void Fill(Component c)
     {
         foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using GooglePlayGames;
 
 /// <summary>
-/// 게임 매니저. 버튼이 올린 플래그를 Update 에서 처리하고 지운다: 팝업, 털 수집과 교환,
-/// 아이템 사용 타이머, 쥐 이벤트, 종료, 구글 플레이 게임즈.
+/// 게임 매니저. 버튼이 올린 플래그를 Update 에서 처리하고 지운다.
 /// </summary>
 public class GM : MonoBehaviour
 {
@@ -28,7 +27,7 @@ public class GM : MonoBehaviour
     public UILabel cashText;
     public UILabel hairText;
 
-    #region 저장 값
+    // 저장 값
     public static long money;
     public static float cash;           // 개다래
     public static float hairGetGram;    // 모은 털 (g)
@@ -72,7 +71,6 @@ public class GM : MonoBehaviour
     public static float houseBuff = 30; // 방에 쌓이는 털 최대 개수
     public static bool renewReward;
     public static bool resetReward;
-    #endregion
 
     public static Dictionary<int, ItemInfo> DB = new Dictionary<int, ItemInfo>();
 
@@ -103,7 +101,7 @@ public class GM : MonoBehaviour
     public static int destroyHair_Item;
     public static int hairUSe;
 
-    #region 버튼 플래그
+    // 버튼 플래그
     public static bool shopOpenOn;
     public static bool shopCloseOn;
     public static bool InfoPopOpen;
@@ -132,7 +130,6 @@ public class GM : MonoBehaviour
     public static bool achivmentOn;
     public static bool leaderBdOn;
     public static bool logoutOn;
-    #endregion
 
     private bool fullPopChk;
 
@@ -208,7 +205,7 @@ public class GM : MonoBehaviour
 
     void Update()
     {
-        #region 팝업
+        // 팝업
         if (shopOpenOn)
         {
             shopOpenOn = false;
@@ -285,9 +282,8 @@ public class GM : MonoBehaviour
             gameFirstChk = true;
             DataManager.saveData = true;
         }
-        #endregion
 
-        #region 털 교환
+        // 털 교환
         if (makeNorBtn)
         {
             makeNorBtn = false;
@@ -307,9 +303,8 @@ public class GM : MonoBehaviour
                 EftSoundMgr.warningOn = true;
             }
         }
-        #endregion
 
-        #region 사운드
+        // 사운드
         if (soundOn)
         {
             soundOn = false;
@@ -323,9 +318,8 @@ public class GM : MonoBehaviour
             SoundMgr.soundChk = false;
             DataManager.saveData = true;
         }
-        #endregion
 
-        #region 털
+        // 털
         if (destroyHair)
         {
             destroyHair = false;
@@ -364,9 +358,8 @@ public class GM : MonoBehaviour
             hairCount = 0;
             CatAi.clearCat = true;
         }
-        #endregion
 
-        #region 아이템 사용
+        // 아이템 사용
         if (foodUse)
         {
             foodUse = false;
@@ -431,9 +424,8 @@ public class GM : MonoBehaviour
                 ToyUseIndex = 0;
             }
         }
-        #endregion
 
-        #region 쥐 이벤트
+        // 쥐 이벤트
         if (MouseEvt == false)
         {
             unityAdsTime += Time.deltaTime;
@@ -443,9 +435,8 @@ public class GM : MonoBehaviour
                 MouseEvtStart();
             }
         }
-        #endregion
 
-        #region 종료
+        // 종료
         if (Input.GetKeyDown(KeyCode.Escape))
             PopOpen(quitPop);
         if (quitPopYes)
@@ -458,9 +449,8 @@ public class GM : MonoBehaviour
             quitPopNo = false;
             PopClose(quitPop);
         }
-        #endregion
 
-        #region 구글 플레이 게임즈
+        // 구글 플레이 게임즈
         if (achivmentOn)
         {
             achivmentOn = false;
@@ -480,7 +470,6 @@ public class GM : MonoBehaviour
             logoutOn = false;
             PlayGamesPlatform.Instance.SignOut();
         }
-        #endregion
 
         // 상단 표시
         moneyText.text = string.Format("{0:#,0}", money);

@@ -1,11 +1,5 @@
-using System.Linq;
-using Xunit;
-
-// Issue 9: cash packs through the store stand-in.
 public class CashShopTests
 {
-    static ShopController Shop() => Play.Find<ShopController>();
-
     static void CashTab()
     {
         Play.ToGame();
@@ -16,27 +10,21 @@ public class CashShopTests
     public void CashTabListsThePacksWithTheirPricesInWon()
     {
         CashTab();
-        var entries = Play.Children(Shop().m_grid_brush).Select(g => g.GetComponent<ItemScript>()).ToList();
+        var entries = Play.Children(Play.Shop().m_grid_brush).Select(g => g.GetComponent<ItemScript>()).ToList();
         Assert.Equal(new[] { 55, 56, 57, 58, 59, 60 }, entries.Select(e => e.m_Item.ID));
         Assert.Equal("₩55,000", entries.Last().m_buyCost.text);
         Play.Run("click 55");
-        Assert.Equal("₩1,100", Shop().s_Price.text);
-        Assert.EndsWith("\n1 개 정도 이득!!", Shop().s_Exp.text);
+        Assert.Equal("₩1,100", Play.Shop().s_Price.text);
+        Assert.EndsWith("\n1 개 정도 이득!!", Play.Shop().s_Exp.text);
     }
 
     [Fact]
-    public void UnpaidPurchaseChangesNothing()
+    public void UnpaidPurchaseChangesNothingAndAPaidOneAddsThePacksCatnipAndSaves()
     {
         CashTab();
         Play.Run("click 57", "press BuyYes", "wait 0.1");
         Assert.Equal(0, GM.cash);
         Assert.Contains("구매 실패: cash_57 PaymentDeclined", Play.Log.ToString());
-    }
-
-    [Fact]
-    public void PaidPurchaseAddsThePacksCatnipAndSaves()
-    {
-        CashTab();
         UnityEngine.Purchasing.UnityPurchasing.ApproveNextPurchase();
         Play.Run("click 56", "press BuyYes", "wait 0.1");
         Assert.Equal(33, GM.cash);

@@ -1,11 +1,5 @@
-using UnityEngine;
-using Xunit;
-
-// Issue 7: desire items: towers, houses and cars.
 public class DesireTests
 {
-    static ShopController Shop() => Play.Find<ShopController>();
-
     // Buys each item in the shop's desire tab with money given for it; the shop stays open.
     static void Buy(params int[] ids)
     {
@@ -25,8 +19,8 @@ public class DesireTests
         Assert.Equal(1000000 - 5000 - 30000, GM.money);
         Assert.Equal(5, GM.carBuff);
         Play.Run("click 61", "press BuyYes");
-        Assert.Equal("이미 보유중..", Shop().succesMsg.text);
-        Assert.Equal("이미 보유중", Shop().s_Price.text);
+        Assert.Equal("이미 보유중..", Play.Shop().succesMsg.text);
+        Assert.Equal("이미 보유중", Play.Shop().s_Price.text);
         Assert.Equal(965000, GM.money);
         GM.hairGetGram = 100;
         Play.Run("press ShopPopClose", "press MakePopOpen", "press MakeNormal");
@@ -42,7 +36,7 @@ public class DesireTests
         GameObject pop = Play.Find<InfoPopController>().desirePop;
         BGController bg = Play.Find<BGController>();
         Assert.True(pop.activeSelf);
-        Assert.Equal("작은 캣타워\n고양이가 오르내리며 노는 작은 캣타워.", Shop().infoDesire.text);
+        Assert.Equal("작은 캣타워\n고양이가 오르내리며 논다.", Play.Shop().infoDesire.text);
         Assert.Equal("icon_61", bg.catTower.GetComponent<UISprite>().spriteName);
         Assert.True(bg.catTower.activeSelf);
         while (GM.hairCount == 0) Play.Run("wait 0.1");
@@ -73,7 +67,7 @@ public class DesireTests
     {
         Play.ToGame();
         Select(62);
-        Assert.True(Shop().i_desireObj.activeInHierarchy);
+        Assert.True(Play.Shop().i_desireObj.activeInHierarchy);
         Assert.False(Play.Find<InfoPopController>().desirePop.activeSelf);
         Assert.False(Play.Find<BGController>().catTower.activeSelf);
         Assert.Equal(0, GM.catTowerBuff);

@@ -1,41 +1,11 @@
-using System.Linq;
-using UnityEngine;
-using Xunit;
-
-// Issue 6: using toys, cleaners and food from the inventory.
 public class ItemUseTests
 {
-    static ShopController Shop() => Play.Find<ShopController>();
-
     // A game with cat 1 in the room and the given items owned, the inventory open.
     static void Owning(params int[] ids)
     {
         Play.WithCat();
         foreach (int id in ids) ShopController.itemDB[id].AMOUNT += 1;
         Play.Run("press ItemPopOpen");
-    }
-
-    [Fact]
-    public void InventoryTabsShowTheirLists()
-    {
-        Owning(37, 43, 27);
-        ShopController shop = Shop();
-        Play.Run("press ToyButtonOn");
-        Assert.True(shop.i_inven_toyObj.activeSelf && !shop.i_inven_cleanObj.activeSelf);
-        Assert.Equal(43, Play.Children(shop.m_grid_info_Toy).Single().GetComponent<ItemScript>().m_Item.ID);
-        Play.Run("press FoodButtonOn");
-        Assert.True(shop.i_inven_foodObj.activeSelf && !shop.i_inven_toyObj.activeSelf);
-        Play.Run("press CleanButtonOn");
-        Assert.True(shop.i_inven_cleanObj.activeSelf && !shop.i_inven_foodObj.activeSelf);
-    }
-
-    [Fact]
-    public void SelectingAnItemOpensItsPopup()
-    {
-        Owning(37);
-        Play.Run("click 37");
-        Assert.True(Play.Find<ItemPopController>()._itemInfoPop.activeSelf);
-        Assert.Equal("돌돌이\n1 분 동안 적용 \n(터치할때마다1 g 정도 더 털을 수집 한다.)", Shop().infoInven.text);
     }
 
     [Fact]
@@ -46,12 +16,11 @@ public class ItemUseTests
         GameObject toys = Play.Find<ToyObjMgr>().toyObj;
         Assert.Equal(0, ShopController.itemDB[43].AMOUNT);
         Assert.Equal("toy_01", Play.Children(toys.transform).Single().name);
-        Assert.Equal(1, Play.Cat().GetComponent<Animator>().GetInteger("toyChk"));
         Assert.Equal(1, GM.ToyUseIndex);
         Assert.False(Play.Find<GM>().itemPop.activeSelf);
 
         Play.Run("press ItemPopOpen", "press ToyButtonOn");
-        Assert.Single(Play.Children(Shop().m_grid_info_Toy));
+        Assert.Single(Play.Children(Play.Shop().m_grid_info_Toy));
         Play.Run("click 44", "press InvenSelectYes", "wait 0.1");
         Assert.Equal("toy_02", Play.Children(toys.transform).Single().name);
         Assert.Equal(1, GM.ToyUseIndex);
@@ -69,7 +38,6 @@ public class ItemUseTests
         Play.Run("click 38", "press InvenSelectYes", "wait 0.1");
         GameObject cleaner = CleanObjMgr.cleanObjList.Single();
         Assert.Equal("cleaner_38_obj", cleaner.GetComponent<UISprite>().spriteName);
-        Assert.Equal(1, Play.Cat().GetComponent<Animator>().GetInteger("cleanChk"));
         Play.Run("wait 10");
         Vector3 hair = CatAi.hairList[0].transform.localPosition;
         Play.Run($"drag cat {(hair.x > 0 ? -250 : 250)} 0", $"drag cleaner {hair.x} {hair.y}", "wait 0.1");

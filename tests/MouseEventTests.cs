@@ -1,7 +1,3 @@
-using UnityEngine;
-using Xunit;
-
-// Issue 8: the mouse event, the fever and the reward.
 public class MouseEventTests
 {
     static Animator CatAnimator() => Play.Cat().GetComponent<Animator>();
@@ -34,20 +30,7 @@ public class MouseEventTests
     }
 
     [Fact]
-    public void FeverEndsAfterTenSeconds()
-    {
-        Started();
-        Play.Run("wait 9.8");
-        Assert.True(Play.Find<FeverMgr2>()._FeverEft2.activeSelf);
-        Play.Run("wait 0.3");
-        Assert.False(Play.Find<FeverManager>()._FeverEft1.activeSelf || Play.Find<FeverMgr2>()._FeverEft2.activeSelf);
-        Assert.Equal(1, CatAnimator().GetInteger("sleepChk"));
-        Assert.Equal("_roomSound", Play.Playing<SoundMgr>());
-        Assert.Equal(1, GM.HairMakeTimer);
-    }
-
-    [Fact]
-    public void RewardGivesOneCatnipAndClosesAfterFourSeconds()
+    public void RewardGivesOneCatnipAndClosesAfterFourSecondsAndTheFeverEndsAfterTen()
     {
         GM gm = Started();
         VungleRewardPopController reward = Play.Find<VungleRewardPopController>();
@@ -60,6 +43,13 @@ public class MouseEventTests
         Play.Run("wait 4.1");
         Assert.False(reward._boxEft.activeSelf || GM.MouseEvt);
         Assert.Equal(1, GM.cash);
+        Play.Run("wait 5.6");
+        Assert.True(Play.Find<FeverMgr2>()._FeverEft2.activeSelf);
+        Play.Run("wait 0.3");
+        Assert.False(Play.Find<FeverManager>()._FeverEft1.activeSelf || Play.Find<FeverMgr2>()._FeverEft2.activeSelf);
+        Assert.Equal(1, CatAnimator().GetInteger("sleepChk"));
+        Assert.Equal("_roomSound", Play.Playing<SoundMgr>());
+        Assert.Equal(1, GM.HairMakeTimer);
     }
 
     [Fact]

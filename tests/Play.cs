@@ -1,16 +1,15 @@
+global using System.Linq;
+global using UnityEngine;
+global using Xunit;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Reflection;
-using UnityEngine;
-using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test plays a new game through the host's commands: the statics of the game, the engine and
-// the host go back to their first values, as in a new process, and the log is captured.
+// Each test plays a new game: the statics go back to their first values, as in a new process.
 static class Play
 {
     static List<(FieldInfo field, object value)> initial;
@@ -46,6 +45,8 @@ static class Play
     public static string Run(params string[] commands) => string.Concat(commands.Select(Game.Run));
 
     public static T Find<T>() where T : MonoBehaviour => Game.Find<T>();
+
+    public static ShopController Shop() => Find<ShopController>();
 
     public static List<GameObject> Children(Component c) =>
         c.transform.children.Select(t => t.gameObject).Where(g => g != null).ToList();

@@ -1,9 +1,5 @@
 using System;
-using System.Linq;
-using UnityEngine;
-using Xunit;
 
-// Issue 5: cats walking and shedding, collecting hair, the full room and the exchange.
 public class RoomTests
 {
     static Hair FirstHair() => CatAi.hairList[0].GetComponent<Hair>();
@@ -28,7 +24,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void CatShedsItsHairOnItsTimerUpToTheHouseLimit()
+    public void CatShedsItsHairOnItsTimerUpToTheHouseLimitWhichWarnsOnceUntilReset()
     {
         Play.WithCat();
         Play.Run("wait 9");
@@ -42,6 +38,17 @@ public class RoomTests
         Play.Run("wait 40");
         Assert.Equal(3, GM.hairCount);
         Assert.Equal(3, CatAi.hairList.Count);
+        GM gm = Play.Find<GM>();
+        Assert.True(gm.fullPop.activeSelf);
+        Assert.Equal("_Warning", Play.Playing<EftSoundMgr>());
+        Play.Sound<EftSoundMgr>().Stop();
+        Play.Run("wait 1");
+        Assert.Null(Play.Playing<EftSoundMgr>());
+        Play.Run("press HairCountReset", "wait 0.1");
+        Assert.False(gm.fullPop.activeSelf);
+        Assert.Equal(0, GM.hairCount);
+        Assert.Empty(CatAi.hairList);
+        Assert.Empty(Play.Children(Play.Cat().hairPoolObj.transform));
     }
 
     [Fact]
@@ -58,25 +65,6 @@ public class RoomTests
         Assert.Equal(1, GM.hairCount);
         Play.Run("wait 0.1");
         Assert.Equal("_coinEff", Play.Playing<EftSoundMgr>());
-    }
-
-    [Fact]
-    public void FullRoomWarnsOnceAndResetClearsTheHair()
-    {
-        Play.WithCat();
-        GM.houseBuff = 2;
-        Play.Run("wait 21");
-        GM gm = Play.Find<GM>();
-        Assert.True(gm.fullPop.activeSelf);
-        Assert.Equal("_Warning", Play.Playing<EftSoundMgr>());
-        Play.Sound<EftSoundMgr>().Stop();
-        Play.Run("wait 1");
-        Assert.Null(Play.Playing<EftSoundMgr>());
-        Play.Run("press HairCountReset", "wait 0.1");
-        Assert.False(gm.fullPop.activeSelf);
-        Assert.Equal(0, GM.hairCount);
-        Assert.Empty(CatAi.hairList);
-        Assert.Empty(Play.Children(Play.Cat().hairPoolObj.transform));
     }
 
     [Fact]

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
-using Xunit;
 
-// Issue 10: saving and loading across a restart.
 public class SaveTests
 {
     [Serializable]
@@ -60,15 +57,21 @@ public class SaveTests
     }
 
     [Fact]
-    public void NewGameHasRoomFor30SoundOnAndTheFirstTimePopupOnce()
+    public void NewGameHasRoomFor30SoundOnTheFirstTimePopupOnceAndAHudFollowingMoneyCashAndHair()
     {
         Play.ToGame();
         GM gm = Play.Find<GM>();
         Assert.Equal("0 g  0 / 30", gm.hairText.text);
         Assert.Equal("_roomSound", Play.Playing<SoundMgr>());
         Assert.True(gm.firstPop.activeSelf);
+        GM.money = 12345;
+        GM.cash = 7;
+        GM.hairGetGram = 3;
         Play.Run("press StartPopClose");
         Assert.False(gm.firstPop.activeSelf);
+        Assert.Equal("12,345", gm.moneyText.text);
+        Assert.Equal("7", gm.cashText.text);
+        Assert.Equal("3 g  0 / 30", gm.hairText.text);
         Play.Run("quit");
         Play.ToGame(Play.Prefs);
         Assert.False(Play.Find<GM>().firstPop.activeSelf);

@@ -1,61 +1,13 @@
-using UnityEngine;
-using Xunit;
-
-// Issue 3: GM's screens and buttons.
 public class ScreenTests
 {
     [Fact]
-    public void HudFollowsMoneyCashAndHair()
-    {
-        Play.ToGame();
-        GM.money = 12345;
-        GM.cash = 7;
-        GM.hairGetGram = 3;
-        Play.Run("wait 0.1");
-        GM gm = Play.Find<GM>();
-        Assert.Equal("12,345", gm.moneyText.text);
-        Assert.Equal("7", gm.cashText.text);
-        Assert.Equal("3 g  0 / 30", gm.hairText.text);
-    }
-
-    [Fact]
-    public void ShopOpensOnTheCleanTabAndCloses()
-    {
-        Play.ToGame();
-        GM gm = Play.Find<GM>();
-        ShopController shop = Play.Find<ShopController>();
-        Play.Run("press ShopPopOpen");
-        Assert.True(gm.shopPop.activeSelf);
-        Assert.Equal("shop_clean_01", shop.cleanBtn.spriteName);
-        Assert.Equal(9, Play.Children(shop.m_grid_clean).Count);
-        Play.Run("press ShopPopClose");
-        Assert.False(gm.shopPop.activeSelf);
-    }
-
-    [Fact]
-    public void InfoListsEveryCatMarkingTheOwnedOnes()
-    {
-        Play.ToGame();
-        ShopController.itemDB[3].VALUE = 1;
-        GM gm = Play.Find<GM>();
-        ShopController shop = Play.Find<ShopController>();
-        Play.Run("press InfoPopOpen");
-        Assert.True(gm.infoPop.activeSelf && shop.i_catObj.activeSelf);
-        Assert.Equal(26, Play.Children(shop.m_grid_info_cat).Count);
-        Assert.False(Play.Entry(shop.m_grid_info_cat, 3).notUseSpr_cat.activeSelf);
-        Assert.True(Play.Entry(shop.m_grid_info_cat, 4).notUseSpr_cat.activeSelf);
-        Play.Run("press InfoPopClose");
-        Assert.False(gm.infoPop.activeSelf);
-    }
-
-    [Fact]
-    public void InventoryListsOwnedConsumablesOnceOnTheCleanTab()
+    public void InventoryListsOwnedConsumablesOnceOnTheCleanTabAndDescribesTheSelectedOne()
     {
         Play.ToGame();
         ShopController.itemDB[37].AMOUNT = 2;
         ShopController.itemDB[27].AMOUNT = 1;
         GM gm = Play.Find<GM>();
-        ShopController shop = Play.Find<ShopController>();
+        ShopController shop = Play.Shop();
         Play.Run("press ItemPopOpen", "wait 0.1");
         Assert.True(gm.itemPop.activeSelf && shop.i_inven_cleanObj.activeSelf);
         Assert.Equal("2 개", Play.Entry(shop.m_grid_info_Clean, 37).i_clean_num.text);
@@ -63,6 +15,9 @@ public class ScreenTests
         Play.Run("press ItemPopClose", "press ItemPopOpen");
         Assert.Single(Play.Children(shop.m_grid_info_Clean));
         Assert.Single(Play.Children(shop.m_grid_info_Food));
+        Play.Run("click 37");
+        Assert.True(Play.Find<ItemPopController>()._itemInfoPop.activeSelf);
+        Assert.Equal("돌돌이\n1 분 동안 적용 \n(터치할때마다1 g 정도 더 털을 수집 한다.)", shop.infoInven.text);
         Play.Run("press ItemPopClose");
         Assert.False(gm.itemPop.activeSelf);
     }

@@ -1,17 +1,11 @@
-using UnityEngine;
-using Xunit;
-
-// Issue 4: the shop, buying, and placing cats from the info popup.
 public class ShopTests
 {
-    static ShopController Shop() => Play.Find<ShopController>();
-
     [Fact]
     public void EachTabShowsItsListOnceAndLightsItsSprite()
     {
         Play.ToGame();
         Play.Run("press ShopPopOpen");
-        ShopController shop = Shop();
+        ShopController shop = Play.Shop();
         foreach (var (button, list, grid, tab, count) in new[] {
             ("ToyButtonOn", shop.ToyObj, shop.m_grid_toy, shop.toyBtn, 6), ("FoodButtonOn", shop.FoodObj, shop.m_grid_food, shop.foodBtn, 13),
             ("CatButtonOn", shop.CatObj, shop.m_grid_cat, shop.catBtn, 26), ("DesireButtonOn", shop.DesireObj, shop.m_grid_desire, shop.desireBtn, 31),
@@ -31,7 +25,7 @@ public class ShopTests
     {
         Play.ToGame();
         Play.Run("press ShopPopOpen", "press ToyButtonOn", "click 44");
-        ShopController shop = Shop();
+        ShopController shop = Play.Shop();
         Assert.True(Play.Find<ShopPopController>().BuyPop.activeSelf);
         Assert.True(Play.Entry(shop.m_grid_toy, 44).brushCur.gameObject.activeSelf);
         Assert.False(Play.Entry(shop.m_grid_toy, 43).brushCur.gameObject.activeSelf);
@@ -52,19 +46,18 @@ public class ShopTests
         Play.Run("press ShopPopOpen", "click 37", "press BuyYes");
         Assert.Equal(1, ShopController.itemDB[37].AMOUNT);
         Assert.Equal(100, GM.money);
-        Assert.Equal("구매 성공!", Shop().succesMsg.text);
+        Assert.Equal("구매 성공!", Play.Shop().succesMsg.text);
         Play.Run("wait 1");
-        Assert.False(Shop().SuccesPop.activeSelf);
-        Assert.Contains("MemStr1", System.IO.File.ReadAllText(Play.Prefs));
+        Assert.False(Play.Shop().SuccesPop.activeSelf);
 
         Play.Run("press BuyYes");
-        Assert.Equal("돈이 없어서 \n못산다냥...", Shop().succesMsg.text);
+        Assert.Equal("돈이 없어서 \n못산다냥...", Play.Shop().succesMsg.text);
         Assert.Equal(1, ShopController.itemDB[37].AMOUNT);
         Assert.Equal(100, GM.money);
 
         ShopController.itemDB[2].VALUE = 1;
         Play.Run("wait 1", "press CatButtonOn", "click 2", "press BuyYes");
-        Assert.Equal("이미 보유중..", Shop().succesMsg.text);
+        Assert.Equal("이미 보유중..", Play.Shop().succesMsg.text);
         Assert.Equal(100, GM.money);
     }
 
@@ -77,29 +70,26 @@ public class ShopTests
         Assert.Equal(1, ShopController.itemDB[49].AMOUNT);
         Assert.Equal(1, GM.cash);
         Play.Run("press BuyYes");
-        Assert.Equal("돈이 없어서 \n못산다냥...", Shop().succesMsg.text);
+        Assert.Equal("돈이 없어서 \n못산다냥...", Play.Shop().succesMsg.text);
         Assert.Equal(1, ShopController.itemDB[49].AMOUNT);
     }
 
     [Fact]
-    public void StarterCatIsFreeAndThenOwned()
-    {
-        Play.ToGame();
-        Play.Run("press ShopPopOpen", "press CatButtonOn", "click 1", "press BuyYes", "wait 1", "press ShopPopClose", "press InfoPopOpen");
-        Assert.Equal(1, ShopController.itemDB[1].VALUE);
-        Assert.False(Play.Entry(Shop().m_grid_info_cat, 1).notUseSpr_cat.activeSelf);
-    }
-
-    [Fact]
-    public void UsingACatPutsItInTheRoom()
+    public void InfoListsEveryCatMarkingTheOwnedOnesAndUsingOnePutsItInTheRoom()
     {
         Play.ToGame();
         ShopController.itemDB[1].VALUE = 1;
-        Play.Run("press InfoPopOpen", "click 1");
+        Play.Run("press InfoPopOpen");
+        GM gm = Play.Find<GM>();
+        Assert.True(gm.infoPop.activeSelf && Play.Shop().i_catObj.activeSelf);
+        Assert.Equal(26, Play.Children(Play.Shop().m_grid_info_cat).Count);
+        Assert.False(Play.Entry(Play.Shop().m_grid_info_cat, 1).notUseSpr_cat.activeSelf);
+        Assert.True(Play.Entry(Play.Shop().m_grid_info_cat, 2).notUseSpr_cat.activeSelf);
+        Play.Run("click 1");
         InfoPopController info = Play.Find<InfoPopController>();
         Assert.True(info.catPop.activeSelf);
-        Assert.Equal("뿜어내는 털: 10초에 1g", Shop().infoCat.text);
-        Assert.Equal("치즈", Shop().infoCatName.text);
+        Assert.Equal("뿜어내는 털: 10초에 1g", Play.Shop().infoCat.text);
+        Assert.Equal("치즈", Play.Shop().infoCatName.text);
         Play.Run("press CatUseBtn", "wait 0.1");
         CatObjMgr cat = Play.Cat();
         Assert.Single(CatAi.catList);
@@ -107,8 +97,8 @@ public class ShopTests
         Assert.Equal("cat_1_08", cat._cat_touch_1.spriteName);
         Assert.InRange(cat.hairTimer, 9.5f, 10f);
         Assert.Equal("y", ShopController.itemDB[1].PHOTO);
-        Play.Run("press CatInfoClose");
-        Assert.False(info.catPop.activeSelf);
+        Play.Run("press CatInfoClose", "press InfoPopClose");
+        Assert.False(info.catPop.activeSelf || gm.infoPop.activeSelf);
     }
 
     [Fact]

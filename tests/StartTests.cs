@@ -1,22 +1,11 @@
-using System.Linq;
-using UnityEngine;
-using Xunit;
-
-// Issue 2: the start, from Title through Prologue to Game.
 public class StartTests
 {
     [Fact]
-    public void TitlePlaysItsMusicAndSignsIn()
+    public void TitlePlaysItsMusicSignsInAndFadesToPrologueThenGameKeepingSoundAndData()
     {
         Play.NewGame();
         Assert.Contains("SoundMgr playing _titleBgm", Play.Run("show"));
         Assert.Contains(" - Social:SingIn= True", Play.Log.ToString());
-    }
-
-    [Fact]
-    public void FadesLeadToPrologueThenGameKeepingSoundAndData()
-    {
-        Play.NewGame();
         SoundMgr sound = Play.Find<SoundMgr>();
         DataManager data = Play.Find<DataManager>();
         Play.Run("press TitleOn", "wait 2");

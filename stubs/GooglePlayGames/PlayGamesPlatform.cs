@@ -24,7 +24,6 @@ namespace GooglePlayGames
     public class PlayGamesPlatform : ISocialPlatform, ILocalUser
     {
         readonly Dictionary<string, long> scores = new Dictionary<string, long>();
-        bool signedIn;
 
         public static PlayGamesPlatform Instance { get; private set; }
 
@@ -39,30 +38,20 @@ namespace GooglePlayGames
 
         public ILocalUser localUser => this;
 
-        public void Authenticate(Action<bool> callback)
-        {
-            signedIn = true;
-            callback(true);
-        }
+        public void Authenticate(Action<bool> callback) => callback(true);
 
-        public void SignOut()
-        {
-            signedIn = false;
-            Console.WriteLine("[Play Games] signed out");
-        }
+        public void SignOut() => Console.WriteLine("[Play Games] signed out");
 
         public void ReportScore(long score, string board, Action<bool> callback)
         {
-            if (signedIn) scores[board] = score;
-            callback(signedIn);
+            scores[board] = score;
+            callback(true);
         }
 
-        public void ShowAchievementsUI() =>
-            Console.WriteLine(signedIn ? "[Play Games] achievements: none unlocked" : "[Play Games] achievements: not signed in");
+        public void ShowAchievementsUI() => Console.WriteLine("[Play Games] achievements: none unlocked");
 
         public void ShowLeaderboardUI()
         {
-            if (!signedIn) { Console.WriteLine("[Play Games] leaderboards: not signed in"); return; }
             foreach (var s in scores) Console.WriteLine("[Play Games] leaderboard " + s.Key + ": 1. you " + s.Value);
         }
     }

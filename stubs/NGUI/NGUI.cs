@@ -11,7 +11,7 @@ public class UISprite : MonoBehaviour
 {
     public string spriteName;
 
-    // Sizes the widget to its sprite's pixels; with no atlas there is nothing to size.
+    // No atlas: nothing to size.
     public void MakePixelPerfect() { }
 }
 
@@ -31,7 +31,7 @@ public class UIGrid : MonoBehaviour
 
 public class UIScrollView : MonoBehaviour
 {
-    // Scrolls back to the top; the stand-in has no scroll offset to reset.
+    // No scroll offset to reset.
     public void ResetPosition() { }
 }
 

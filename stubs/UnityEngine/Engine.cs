@@ -15,7 +15,6 @@ namespace UnityEngine
         internal static readonly List<(MonoBehaviour owner, string method, float at)> invokes = new List<(MonoBehaviour, string, float)>();
         internal static readonly List<(MonoBehaviour owner, IEnumerator routine)> coroutines = new List<(MonoBehaviour, IEnumerator)>();
         internal static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         internal static int building;
         internal static string sceneToLoad;
         internal static bool quit;
@@ -56,12 +55,9 @@ namespace UnityEngine
         internal static void Call(Component c, string name)
         {
             Type type = c.GetType();
-            if (!methods.TryGetValue((type, name), out MethodInfo m))
-            {
-                for (Type t = type; m == null && t != null; t = t.BaseType)
-                    m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                methods[(type, name)] = m;
-            }
+            MethodInfo m = null;
+            for (Type t = type; m == null && t != null; t = t.BaseType)
+                m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
             if (m == null) return;
             try { m.Invoke(c, null); }
             catch (TargetInvocationException e) { Debug.Log("Exception in " + type.Name + "." + name + ": " + e.InnerException); }

@@ -20,7 +20,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
         public override bool Equals(object other) => other is Object o ? this == o : other == null && Dead;
         public override int GetHashCode() => base.GetHashCode();
-        public override string ToString() => name + " (" + GetType().Name + ")";
 
         public static T Instantiate<T>(T original) where T : Object => Engine.Clone(original);
         public static void Destroy(Object obj) => Engine.pendingDestroy.Add((GameObject)obj);
@@ -98,7 +97,6 @@ namespace UnityEngine
         public Transform transform => go.transform;
         public string tag => go.tag;
         public T GetComponent<T>() => go.GetComponent<T>();
-        public override string ToString() => go.name + " (" + GetType().Name + ")";
         internal Component Copy() => (Component)MemberwiseClone();
     }
 

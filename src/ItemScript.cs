@@ -37,11 +37,12 @@ public class ItemScript : MonoBehaviour
 	{
 		popChk = false;
 	}
-/// <summary>
-/// Static, so one value is shared by every entry. Each entry's Start resets it to false, so
-/// spawning new entries clears a blocked state.
-/// </summary>
-public static bool popChk;
+
+	/// <summary>
+	/// Static, so one value is shared by every entry. Each entry's Start resets it to false, so
+	/// spawning new entries clears a blocked state.
+	/// </summary>
+	public static bool popChk;
 
 	void Update()
 	{
@@ -49,7 +50,7 @@ public static bool popChk;
 		if(numChk)
         {
 			//청소도구칸
-			i_clean_num.text = m_Item.AMOUNT.ToString() + " 개";
+			i_clean_num.text = m_Item.AMOUNT + " 개";
 		}
 		if(priceChk)
         {
@@ -101,7 +102,7 @@ public static bool popChk;
 	{
 		m_Item = itemInfo;
 		m_sprIcon.spriteName = m_Item.ICON;
-		m_nameText.text = m_Item.NAME.ToString();
+		m_nameText.text = m_Item.NAME;
 
 		// From here on Update rewrites m_buyCost every frame, so m_buyCost must be assigned on any
 		// entry set up this way.
@@ -112,7 +113,7 @@ public static bool popChk;
 	{
 		m_Item = itemInfo;
 		m_sprIcon.spriteName = m_Item.ICON;
-		i_cleanName.text = m_Item.NAME.ToString();
+		i_cleanName.text = m_Item.NAME;
 
 		// From here on Update rewrites the amount every frame, so i_clean_num must be assigned and
 		// m_Item must not be null.
@@ -123,14 +124,14 @@ public static bool popChk;
 	{
 		m_Item = itemInfo;
 		m_sprIcon.spriteName = m_Item.ICON;
-		i_desire_Text.text = m_Item.NAME.ToString();
+		i_desire_Text.text = m_Item.NAME;
 	}
 
     public void SetInfo_InfoUseDesire(ItemInfo itemInfo)
     {
         m_Item = itemInfo;
         m_sprIcon.spriteName = m_Item.ICON;
-        i_desire_Text.text = m_Item.NAME.ToString();
+        i_desire_Text.text = m_Item.NAME;
         // Hides the not-in-use marker, unlike SetInfo_InfoDesire, which leaves it as it is.
         notUseSpr_des.SetActive(false);
     }

@@ -870,8 +870,8 @@ public class ShopController : MonoBehaviour
             ShopPopController.desirePopOpen = false;
             ShopPopController.foodPopOpen = false;
             ShopPopController.toyPopOpen = false;
-            s_Name.text = m_cCurScript.m_Item.NAME.ToString();
-            s_Exp.text = m_cCurScript.m_Item.AMOUNT + " 초마다 " + m_cCurScript.m_Item.HAIR_GRAM.ToString() + " g 정도의 털을 뿜어 냅니다.)";
+            s_Name.text = m_cCurScript.m_Item.NAME;
+            s_Exp.text = m_cCurScript.m_Item.AMOUNT + " 초마다 " + m_cCurScript.m_Item.HAIR_GRAM + " g 정도의 털을 뿜어 냅니다.)";
         }
         else if (type == 2)
         {
@@ -881,8 +881,8 @@ public class ShopController : MonoBehaviour
             ShopPopController.desirePopOpen = false;
             ShopPopController.foodPopOpen = true;
             ShopPopController.toyPopOpen = false;
-            s_Name.text = m_cCurScript.m_Item.NAME.ToString();
-            s_Exp.text = m_cCurScript.m_Item.NAME.ToString()+"食べ物が好きな猫はお腹いっぱい食べます。\n(お腹いっぱいになった猫は普段よりも約" + m_cCurScript.m_Item.HAIR_GRAM + "gの毛をもっと出します。";
+            s_Name.text = m_cCurScript.m_Item.NAME;
+            s_Exp.text = m_cCurScript.m_Item.NAME+"食べ物が好きな猫はお腹いっぱい食べます。\n(お腹いっぱいになった猫は普段よりも約" + m_cCurScript.m_Item.HAIR_GRAM + "gの毛をもっと出します。";
 
             if (m_cCurScript.m_Item.COST_TYPE == 0)
             {
@@ -902,7 +902,7 @@ public class ShopController : MonoBehaviour
             ShopPopController.foodPopOpen = false;
             ShopPopController.toyPopOpen = false;
 
-            s_Name.text = m_cCurScript.m_Item.NAME.ToString();
+            s_Name.text = m_cCurScript.m_Item.NAME;
 
             if (m_cCurScript.m_Item.COST_TYPE == 0)
             {
@@ -915,11 +915,11 @@ public class ShopController : MonoBehaviour
 
             if (m_cCurScript.m_Item.COST_TYPE == 0)
             {
-                s_Exp.text = m_cCurScript.m_Item.VALUE.ToString() + " 분 동안 털을 모을 수 있습니다.\n(한번에 " + m_cCurScript.m_Item.HAIR_GRAM.ToString() + "g 정도 털을 더 줍습니다.)";
+                s_Exp.text = m_cCurScript.m_Item.VALUE + " 분 동안 털을 모을 수 있습니다.\n(한번에 " + m_cCurScript.m_Item.HAIR_GRAM + "g 정도 털을 더 줍습니다.)";
             }
             else if(m_cCurScript.m_Item.COST_TYPE == 6)
             {
-                s_Exp.text = "1分間、自動で毛を集めてくれます。 \n(約"+ m_cCurScript.m_Item.HAIR_GRAM.ToString() + "gの毛を集めます)";
+                s_Exp.text = "1分間、自動で毛を集めてくれます。 \n(約"+ m_cCurScript.m_Item.HAIR_GRAM + "gの毛を集めます)";
             }
             
         }
@@ -931,7 +931,7 @@ public class ShopController : MonoBehaviour
             ShopPopController.desirePopOpen = false;
             ShopPopController.foodPopOpen = false;
             ShopPopController.toyPopOpen = true;
-            s_Name.text = m_cCurScript.m_Item.NAME.ToString();
+            s_Name.text = m_cCurScript.m_Item.NAME;
 
             if (m_cCurScript.m_Item.COST_TYPE == 0)
             {
@@ -942,7 +942,7 @@ public class ShopController : MonoBehaviour
                 s_Price.text = "개다래 " + m_cCurScript.m_Item.BUY_COST + " 개";
             }
 
-            s_Exp.text = m_cCurScript.m_Item.VALUE.ToString() + " 분 동안 장난감을 가지고 놉니다. \n(노는 고양이는 평상시 보다 털을 뿜는 시간이 " + m_cCurScript.m_Item.HAIR_GRAM + " 초 정도 단축됩니다.)";
+            s_Exp.text = m_cCurScript.m_Item.VALUE + " 분 동안 장난감을 가지고 놉니다. \n(노는 고양이는 평상시 보다 털을 뿜는 시간이 " + m_cCurScript.m_Item.HAIR_GRAM + " 초 정도 단축됩니다.)";
         }
         else if (type == 5)
         {
@@ -952,7 +952,7 @@ public class ShopController : MonoBehaviour
             ShopPopController.desirePopOpen = false;
             ShopPopController.foodPopOpen = false;
             ShopPopController.toyPopOpen = false;
-            s_Name.text = m_cCurScript.m_Item.NAME.ToString();
+            s_Name.text = m_cCurScript.m_Item.NAME;
 
             // Type 5 shows SELL_COST as Korean won currency, not BUY_COST.
             s_Price.text = string.Format(CultureInfo.GetCultureInfo("ko-KR"), "{0:C}", m_cCurScript.m_Item.SELL_COST);
@@ -975,7 +975,7 @@ public class ShopController : MonoBehaviour
             ShopPopController.desirePopOpen = true;
             ShopPopController.foodPopOpen = false;
             ShopPopController.toyPopOpen = false;
-            s_Name.text = m_cCurScript.m_Item.NAME.ToString();
+            s_Name.text = m_cCurScript.m_Item.NAME;
 
             if (m_cCurScript.m_Item.LIKE_FOOD == 0)
             {
@@ -1057,13 +1057,6 @@ public class ShopController : MonoBehaviour
             // Cat and desire details open only for owned items, VALUE 1.
             if (itemDB[selectedNum].VALUE == 1)
             {
-                int cData, tData = 0;
-                string text = null;
-                cData = m_cCurScript.m_Item.LIKE_FOOD;
-                tData = m_cCurScript.m_Item.LIKE_TOY;
-
-                string passNum = itemDB[tData].NAME;
-                text = itemDB[cData].NAME.ToString();
                 InfoPopController.catUseChk = true;
                 infoCat.text = "뿜어내는 털: "+ m_cCurScript.m_Item.AMOUNT + "초에 "+ m_cCurScript.m_Item.HAIR_GRAM + "g";
                 infoCatName.text = m_cCurScript.m_Item.NAME;

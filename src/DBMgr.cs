@@ -12,7 +12,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 [System.Serializable]
 public class DBMgr : MonoBehaviour
 {
-    Dictionary<int, ItemInfo> saveSDB_Test = new Dictionary<int, ItemInfo>();
+    Dictionary<int, ItemInfo> savedItemDB = new Dictionary<int, ItemInfo>();
 
     public static bool saveData;
     public static bool loadData;
@@ -54,35 +54,35 @@ public class DBMgr : MonoBehaviour
         // With no saved key, the shop keeps its current values.
         if (PlayerPrefs.HasKey("MemStr1"))
         {
-            string m1 = PlayerPrefs.GetString("MemStr1");
+            string str = PlayerPrefs.GetString("MemStr1");
             // The table is kept as Base64 text because PlayerPrefs stores only strings.
-            byte[] b2 = Convert.FromBase64String(m1);
-            MemoryStream ms = new MemoryStream(b2);
+            byte[] bytes = Convert.FromBase64String(str);
+            MemoryStream ms = new MemoryStream(bytes);
 
             BinaryFormatter bf = new BinaryFormatter();
             // The binder limits which types the saved bytes may create.
             bf.Binder = new SaveDataBinder();
-            saveSDB_Test = (Dictionary<int, ItemInfo>)bf.Deserialize(ms);
+            savedItemDB = (Dictionary<int, ItemInfo>)bf.Deserialize(ms);
             // Restores ids 1 through 92; each id must exist both in the saved table and in both
             // live tables, or the lookup throws.
             for (int i = 1; i < 93; i++)
             {
                 // Items of TYPE 1 keep their current AMOUNT; only VALUE and PHOTO are restored.
-                if (saveSDB_Test[i].TYPE != 1)
+                if (savedItemDB[i].TYPE != 1)
                 {
-                    ShopController.itemDB[i].AMOUNT = saveSDB_Test[i].AMOUNT;
-                    ShopController.itemDB[i].VALUE = saveSDB_Test[i].VALUE;
-                    ShopController.itemDB[i].PHOTO = saveSDB_Test[i].PHOTO;
+                    ShopController.itemDB[i].AMOUNT = savedItemDB[i].AMOUNT;
+                    ShopController.itemDB[i].VALUE = savedItemDB[i].VALUE;
+                    ShopController.itemDB[i].PHOTO = savedItemDB[i].PHOTO;
 
-                    GM.DB[i].AMOUNT = saveSDB_Test[i].AMOUNT;
-                    GM.DB[i].VALUE = saveSDB_Test[i].VALUE;
+                    GM.DB[i].AMOUNT = savedItemDB[i].AMOUNT;
+                    GM.DB[i].VALUE = savedItemDB[i].VALUE;
                 }
                 else
                 {
-                    ShopController.itemDB[i].VALUE = saveSDB_Test[i].VALUE;
-                    ShopController.itemDB[i].PHOTO = saveSDB_Test[i].PHOTO;
+                    ShopController.itemDB[i].VALUE = savedItemDB[i].VALUE;
+                    ShopController.itemDB[i].PHOTO = savedItemDB[i].PHOTO;
 
-                    GM.DB[i].VALUE = saveSDB_Test[i].VALUE;
+                    GM.DB[i].VALUE = savedItemDB[i].VALUE;
                 }
             }
         }
@@ -90,14 +90,12 @@ public class DBMgr : MonoBehaviour
 
     void SaveDataItemDB()
     {
-        saveSDB_Test = new Dictionary<int, ItemInfo>();
-
         // The live shop table itself is serialized, not a copy.
-        saveSDB_Test = ShopController.itemDB;
+        savedItemDB = ShopController.itemDB;
 
         BinaryFormatter bf = new BinaryFormatter();
         MemoryStream ms = new MemoryStream();
-        bf.Serialize(ms, saveSDB_Test);
+        bf.Serialize(ms, savedItemDB);
         String base64 = Convert.ToBase64String(ms.GetBuffer());
         PlayerPrefs.SetString("MemStr1", base64);
         PlayerPrefs.Save();

@@ -24,8 +24,7 @@ public class LoadingText : MonoBehaviour
         // In the integer overload the upper bound is excluded, so this gives 1 to 60 and every
         // value has a case. If you add a quote, raise the bound to the new count plus one, or the
         // new case is never picked.
-        int ranIndex = Random.Range(1, 61);
-        loadIndex = ranIndex;
+        loadIndex = Random.Range(1, 61);
 
         // Each case only sets selectText. If a value had no case, the previous text would stay.
         switch (loadIndex)

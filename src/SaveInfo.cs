@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Serializers such as JsonUtility use the public field names as keys. Renaming a field drops its
+/// BinaryFormatter stores each field under its name. Renaming a field drops its
 /// value from existing saves.
 /// </summary>
 [System.Serializable]

@@ -76,52 +76,52 @@ public class ToyObjMgr : MonoBehaviour {
             int _random_Y = UnityEngine.Random.Range(-300, 150);
             // NGUITools.AddChild instantiates the prefab under toyObj. SetActive makes the copy
             // visible even if the prefab is inactive.
-            GameObject _objTransform = NGUITools.AddChild(toyObj.gameObject, toy_01);
-            _objTransform.SetActive(true);
-            _objTransform.transform.localPosition = new Vector3(_random_X, _random_Y, 0);
-            toyObjList.Add(_objTransform);
+            GameObject _newToy = NGUITools.AddChild(toyObj.gameObject, toy_01);
+            _newToy.SetActive(true);
+            _newToy.transform.localPosition = new Vector3(_random_X, _random_Y, 0);
+            toyObjList.Add(_newToy);
         }else if (_selectedToyId == 44)
         { // 외부장난감 2번
             int _random_X = UnityEngine.Random.Range(-300, 300);
             int _random_Y = UnityEngine.Random.Range(-300, 150);
-            GameObject _objTransform = NGUITools.AddChild(toyObj.gameObject, toy_02);
-            _objTransform.SetActive(true);
-            _objTransform.transform.localPosition = new Vector3(_random_X, _random_Y, 0);
-            toyObjList.Add(_objTransform);
+            GameObject _newToy = NGUITools.AddChild(toyObj.gameObject, toy_02);
+            _newToy.SetActive(true);
+            _newToy.transform.localPosition = new Vector3(_random_X, _random_Y, 0);
+            toyObjList.Add(_newToy);
         }else if (_selectedToyId == 45)
         { // 쥐모형
             int _random_X = UnityEngine.Random.Range(-300, 300);
             int _random_Y = UnityEngine.Random.Range(-300, 150);
-            GameObject _objTransform = NGUITools.AddChild(toyObj.gameObject, toy_03);
-            _objTransform.SetActive(true);
-            _objTransform.transform.localPosition = new Vector3(_random_X, _random_Y, 0);
-            toyObjList.Add(_objTransform);
+            GameObject _newToy = NGUITools.AddChild(toyObj.gameObject, toy_03);
+            _newToy.SetActive(true);
+            _newToy.transform.localPosition = new Vector3(_random_X, _random_Y, 0);
+            toyObjList.Add(_newToy);
         }else if (_selectedToyId == 46)
         { // 외부 캣타워 벽
             int _random_X = UnityEngine.Random.Range(-300, 300);
             int _random_Y = UnityEngine.Random.Range(-300, 150);
-            GameObject _objTransform = NGUITools.AddChild(toyObj.gameObject, toy_04);
-            _objTransform.SetActive(true);
-            _objTransform.transform.localPosition = new Vector3(_random_X, _random_Y, 0);
-            toyObjList.Add(_objTransform);
+            GameObject _newToy = NGUITools.AddChild(toyObj.gameObject, toy_04);
+            _newToy.SetActive(true);
+            _newToy.transform.localPosition = new Vector3(_random_X, _random_Y, 0);
+            toyObjList.Add(_newToy);
         }
         else if (_selectedToyId == 47)
         { // 외부 캣타워
             int _random_X = UnityEngine.Random.Range(-300, 300);
             int _random_Y = UnityEngine.Random.Range(-300, 150);
-            GameObject _objTransform = NGUITools.AddChild(toyObj.gameObject, toy_05);
-            _objTransform.SetActive(true);
-            _objTransform.transform.localPosition = new Vector3(_random_X, _random_Y, 0);
-            toyObjList.Add(_objTransform);
+            GameObject _newToy = NGUITools.AddChild(toyObj.gameObject, toy_05);
+            _newToy.SetActive(true);
+            _newToy.transform.localPosition = new Vector3(_random_X, _random_Y, 0);
+            toyObjList.Add(_newToy);
         }
         else if (_selectedToyId == 48)
         { // 외부 캣타워
             int _random_X = UnityEngine.Random.Range(-300, 300);
             int _random_Y = UnityEngine.Random.Range(-300, 150);
-            GameObject _objTransform = NGUITools.AddChild(toyObj.gameObject, toy_06);
-            _objTransform.SetActive(true);
-            _objTransform.transform.localPosition = new Vector3(_random_X, _random_Y, 0);
-            toyObjList.Add(_objTransform);
+            GameObject _newToy = NGUITools.AddChild(toyObj.gameObject, toy_06);
+            _newToy.SetActive(true);
+            _newToy.transform.localPosition = new Vector3(_random_X, _random_Y, 0);
+            toyObjList.Add(_newToy);
         }
         // Both save flags are raised after every use, including the re-spawn done by a reset.
         DBMgr.saveData = true;

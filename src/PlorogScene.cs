@@ -28,10 +28,10 @@ public class PlorogScene : MonoBehaviour
 
     public void TranceScene()
     {
-        AutoFadeAlternative fadeChk = GetComponent<AutoFadeAlternative>();
+        AutoFadeAlternative _autoAF = GetComponent<AutoFadeAlternative>();
         // This needs an AutoFadeAlternative on the same GameObject, otherwise GetComponent returns
         // null and this line throws.
-        fadeChk.ToEnd = true;
+        _autoAF.ToEnd = true;
     }
 
 }
